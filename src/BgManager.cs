@@ -173,12 +173,10 @@ public class BgManager : MonoBehaviour
             for (int i = 0; i < allEnemies.Length; i++)
             {
 
-               // Area damage is level × 10, e.g. level 2 takes 20 life from every tagged enemy.
-               allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints = allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints - (PlayerPrefs.GetInt("OTHER_LV", 1) * 10);
                
   
-            // Awards the full damage when remaining life is at least the damage, otherwise the
-            // remaining life as points.
+            // Awards the full damage when the enemy's life is at least the damage, otherwise its
+            // life as points.
             if(allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints >= (PlayerPrefs.GetInt("OTHER_LV", 1) * 10) ){
                 PlayerPrefs.SetInt("SCORE",PlayerPrefs.GetInt("SCORE",0) + ((PlayerPrefs.GetInt("OTHER_LV", 1) * 10)));
                 PlayerPrefs.SetInt("TOTALPOINTS",PlayerPrefs.GetInt("TOTALPOINTS",0) + ((PlayerPrefs.GetInt("OTHER_LV", 1) * 10)));
@@ -186,6 +184,8 @@ public class BgManager : MonoBehaviour
                 PlayerPrefs.SetInt("SCORE",PlayerPrefs.GetInt("SCORE",0) + (allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints));
                 PlayerPrefs.SetInt("TOTALPOINTS",PlayerPrefs.GetInt("TOTALPOINTS",0) + (allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints));
                 }
+               // Area damage is level × 10, e.g. level 2 takes 20 life from every tagged enemy.
+               allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints = allEnemies[i].GetComponent<EnemyLifeAndDestroy>().lifePoints - (PlayerPrefs.GetInt("OTHER_LV", 1) * 10);
             }
 
             canvasOther.SetActive(true);

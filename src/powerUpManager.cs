@@ -14,11 +14,11 @@ public class powerUpManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (PlayerPrefs.GetString("CURRENTPOWERUP", "NULL").Equals("FREEZE"))
+        if (PlayerPrefs.GetString("PWU", "NULL").Equals("FREEZE"))
         {
             powerUpButton.image.sprite = spriteFreeze;
         }
-        if (PlayerPrefs.GetString("CURRENTPOWERUP", "NULL").Equals("BOMB"))
+        if (PlayerPrefs.GetString("PWU", "NULL").Equals("BOMB"))
         {
             powerUpButton.image.sprite = spriteBomb;
         }

@@ -5,9 +5,9 @@ public class startAnimation : MonoBehaviour {
 	private Animator animator;
 	// Use this for initialization
 	void Start () {
-		// Needs an Animator on the same object. It always starts the DotAnimation1 state.
+		// Needs an Animator on the same object. It starts the state named in animationName.
 		animator = GetComponent<Animator> ();
-		animator.Play("DotAnimation1");
+		animator.Play(animationName);
 	}
 	
 	// Update is called once per frame
