@@ -50,21 +50,18 @@ namespace UnityEngine
             pressed = pressedKey;
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
-            var live = objects.ToArray();
-            foreach (var b in Behaviours(live).Where(b => !b.started).ToArray())
+            var behaviours = objects.ToArray().SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
+            foreach (var b in behaviours.Where(b => !b.started && b.gameObject.activeInHierarchy))
             {
                 b.started = true;
                 Call(b, "Start");
             }
-            foreach (var b in Behaviours(live).Where(b => b.started).ToArray()) Call(b, "Update");
+            foreach (var b in behaviours.Where(b => b.started && b.gameObject.activeInHierarchy)) Call(b, "Update");
             foreach (var r in routines.ToArray())
-                if (r.frame < frame && clock >= r.until && routines.Contains(r)) Step(r);
+                if (r.frame < frame && clock >= r.until) Step(r);
             pressed = KeyCode.None;
             EndFrame();
         }
-
-        static IEnumerable<MonoBehaviour> Behaviours(GameObject[] live) =>
-            live.Where(go => go.activeInHierarchy && !go.destroyed).SelectMany(go => go.components.OfType<MonoBehaviour>().ToArray());
 
         internal static void Call(Component c, string method, params object[] args)
         {
@@ -83,7 +80,7 @@ namespace UnityEngine
 
         static void Step(Routine r)
         {
-            if (!r.owner.gameObject.activeInHierarchy || r.owner.gameObject.destroyed || !r.routine.MoveNext())
+            if (!r.owner.gameObject.activeInHierarchy || !r.routine.MoveNext())
             {
                 routines.Remove(r);
                 return;
@@ -241,9 +238,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component { }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 

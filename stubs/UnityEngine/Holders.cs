@@ -13,7 +13,7 @@ namespace UnityEngine
         public Color color { get; set; } = new Color(1, 1, 1);
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public bool isPlaying { get; private set; }
 
@@ -30,7 +30,7 @@ namespace UnityEngine
         public void Emit(int count) { }
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         /// <summary>The state that Play was last asked for.</summary>
         public string state { get; private set; }
@@ -44,7 +44,7 @@ namespace UnityEngine
         public Vector2 velocity { get; set; }
     }
 
-    public class Collider2D : Behaviour { }
+    public class Collider2D : Component { }
 
     /// <summary>A contact, made by the host: the other object and its collider.</summary>
     public class Collision2D
@@ -62,18 +62,18 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class Text : Behaviour
+    public class Text : Component
     {
         public string text { get; set; } = "";
     }
 
-    public class Image : Behaviour
+    public class Image : Component
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = new Color(1, 1, 1);
     }
 
-    public class Button : Behaviour
+    public class Button : Component
     {
         public Image image => GetComponent<Image>();
     }

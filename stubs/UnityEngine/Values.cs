@@ -11,7 +11,6 @@ namespace UnityEngine
 
         public static Vector2 operator *(Vector2 v, float d) => new Vector2(v.x * d, v.y * d);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
     public struct Vector3
