@@ -9,9 +9,9 @@ using UnityEngine.UI;
 // loaded scene starts in the frame after its load.
 UnityEngine.Random.InitState(7);
 Scenes.Start("SplashScreen");
-Run(5);
+Scenes.Run(5);
 GameObject.Find("Canvas").GetComponent<StartScreen>().StartMainLevel();
-Run(0.2f);
+Scenes.Run(0.2f);
 
 var player = GameObject.Find("Player");
 var gameOver = player.GetComponent<GameOver>().canvasGameOver;
@@ -38,37 +38,32 @@ for (int frame = 1; !gameOver.activeSelf; frame++)
     if (frame % 50 == 0) Console.WriteLine($"TIME {PlayerPrefs.GetInt("TIME", 0)}: score {Text("Score")}, lives {Text("Life")}, points {Text("TotalPoints")}");
 }
 
-Run(0.1f);
+Scenes.Run(0.1f);
 var screen = gameOver.GetComponent<gameOverManager>();
 Console.WriteLine($"Game over: {screen.score.text}, {screen.highscore.text.Replace("\n", " ")}, {screen.totalPoints.text}");
 Console.WriteLine($"Tap upgrade {screen.levelTabText.text} for {screen.upgradePointsTabText.text}, life upgrade {screen.levelLifeText.text} for {screen.upgradePointsLifeText.text}");
 screen.buyTabUpgrade();
-Run(0.1f);
+Scenes.Run(0.1f);
 Console.WriteLine($"Bought the tap upgrade: {screen.levelTabText.text}, {screen.totalPoints.text} left");
 
 GameObject.Find("Manager").GetComponent<StartScreen>().StartStartScreen();
-Run(0.2f);
+Scenes.Run(0.2f);
 var start = GameObject.Find("Canvas").GetComponent<StartScreen>();
 Console.WriteLine("Rate prompt shown: " + start.canvasRate.activeSelf);
 start.laterRate();
 start.startShop();
-Run(0.2f);
+Scenes.Run(0.2f);
 
 GameObject.Find("TabColors").SendMessage("OnMouseDown");
-Run(1);
+Scenes.Run(1);
 Console.WriteLine("Camera at " + GameObject.Find("Main Camera").transform.position);
 Console.WriteLine($"{Label("Color2")} for COLOR_2, {PlayerPrefs.GetInt("TOTALPOINTS", 0)} P");
 GameObject.Find("Color2").SendMessage("OnMouseDown");
-Run(0.1f);
+Scenes.Run(0.1f);
 Console.WriteLine($"After the tap: COLOR_2 owned {PlayerPrefs.GetString("COLOR_2_BUY_B", "false")}, {PlayerPrefs.GetInt("TOTALPOINTS", 0)} P");
 GameObject.Find("Home").SendMessage("OnMouseDown");
-Run(0.1f);
+Scenes.Run(0.1f);
 Console.WriteLine("Session over in " + Engine.activeScene);
-
-static void Run(float seconds)
-{
-    for (int i = 0; i < Math.Round(seconds * 10); i++) Engine.Frame(0.1f);
-}
 
 static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 

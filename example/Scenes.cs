@@ -16,6 +16,12 @@ public static class Scenes
         Engine.Start(scene);
     }
 
+    /// <summary>Frames of a tenth of a second; the key goes down in the first.</summary>
+    public static void Run(float seconds, KeyCode key = KeyCode.None)
+    {
+        for (int i = 0; i < Math.Round(seconds * 10); i++) Engine.Frame(0.1f, i == 0 ? key : KeyCode.None);
+    }
+
     static void Build(string scene)
     {
         Console.WriteLine("== Scene " + scene);

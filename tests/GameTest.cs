@@ -22,11 +22,7 @@ public abstract class GameTest
         Engine.Frame(0.1f);
     }
 
-    /// <summary>Frames of a tenth of a second; the key goes down in the first.</summary>
-    protected static void Run(float seconds, KeyCode key = KeyCode.None)
-    {
-        for (int i = 0; i < Math.Round(seconds * 10); i++) Engine.Frame(0.1f, i == 0 ? key : KeyCode.None);
-    }
+    protected static void Run(float seconds, KeyCode key = KeyCode.None) => Scenes.Run(seconds, key);
 
     protected static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
