@@ -123,7 +123,7 @@ public class gameOverManager : MonoBehaviour {
             // "12.345" and then "12.34k". The comma swap keeps a dot as the separator in locales
             // that print a comma.
             float td = PlayerPrefs.GetInt("SCORECURRENT", 0) / 1000.0f;
-            score.text = "SCORE: " + td.ToString().Replace(",", ".").Substring(0, td.ToString().Replace(",", ".").Length - 1) + "k";
+            score.text = "SCORE: " + td.ToString("0.000").Replace(",", ".").Substring(0, td.ToString("0.000").Replace(",", ".").Length - 1) + "k";
         }
         else
         {
@@ -138,7 +138,7 @@ public class gameOverManager : MonoBehaviour {
         if(PlayerPrefs.GetInt("HIGHSCORE", 0) > 1000)
         {
             float ts = PlayerPrefs.GetInt("HIGHSCORE", 0) / 1000.0f;
-            highscore.text = "HIGHSCORE" + "\n" + ts.ToString().Replace(",", ".").Substring(0, ts.ToString().Replace(",", ".").Length - 1) + "k";
+            highscore.text = "HIGHSCORE" + "\n" + ts.ToString("0.000").Replace(",", ".").Substring(0, ts.ToString("0.000").Replace(",", ".").Length - 1) + "k";
         }
         else
         {

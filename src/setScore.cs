@@ -18,7 +18,7 @@ public class setScore : MonoBehaviour {
             // Same thousands format as the game-over screen: 12345 shows as "12.34k", and 1000 or
             // less shows whole.
             float td = PlayerPrefs.GetInt("SCORE", 0) / 1000.0f;
-            text.text = "" + td.ToString().Replace(",", ".").Substring(0, td.ToString().Replace(",", ".").Length - 1) + "k";
+            text.text = "" + td.ToString("0.000").Replace(",", ".").Substring(0, td.ToString("0.000").Replace(",", ".").Length - 1) + "k";
         }
         else
         {

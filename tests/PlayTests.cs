@@ -134,6 +134,9 @@ public class PlayTests : GameTest
         PlayerPrefs.SetInt("SCORE", 1000);
         Run(0.1f);
         Assert.Equal("1000", Find<Text>("Score").text);
+        PlayerPrefs.SetInt("SCORE", 2000);
+        Run(0.1f);
+        Assert.Equal("2.00k", Find<Text>("Score").text);
     }
 
     [Fact]
