@@ -23,9 +23,10 @@ public class ShopTests : GameTest
         Load("MainLevel");
         var screen = GameOverScreen();
         Assert.Equal(("SCORE: 500", "HIGHSCORE\n12.34k", "2500 P", true), (screen.score.text, screen.highscore.text, screen.totalPoints.text, screen.highscoreImage.activeSelf));
+        PlayerPrefs.SetInt("SCORECURRENT", 1500);
         PlayerPrefs.SetInt("HIGHSCORE", 20000);
         Run(0.1f);
-        Assert.Equal("HIGHSCORE\n20.00k", screen.highscore.text);
+        Assert.Equal(("SCORE: 1.50k", "HIGHSCORE\n20.00k"), (screen.score.text, screen.highscore.text));
         Assert.Equal(("150 P", "LV 1", "150 P", "LV 1"), (screen.upgradePointsTabText.text, screen.levelTabText.text, screen.upgradePointsLifeText.text, screen.levelLifeText.text));
         screen.buyTabUpgrade();
         screen.buyLifeUpgrade();
